@@ -246,6 +246,8 @@ namespace Automatic_Feed_Downloader
                 }
                 catch (Exception error)
                 {
+                    // Closed here too, so that SaveFeedInfo can replace the broken file on close.
+                    if (settingsFile != null) settingsFile.Close();
                     MessageBox.Show(error.Message + "\n\nSomething was wrong with your settings file, and it has been lost.\nA new settings file will be saved when you close the program.\n\nContinuing with default settings...", "Couldn't Load Settings File", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
@@ -462,6 +464,15 @@ namespace Automatic_Feed_Downloader
             //Check for overwrites and prepend the number of downloaded items to the name.
             if (File.Exists(feedDirectory + safeFilename)) safeFilename = (Feed.Items.Count - Feed.UnreadItemCount).ToString() + safeFilename;
             return feedDirectory + safeFilename;
+        }
+
+        /// <summary>
+        /// The file name built from saveFilenameExpansionString; an empty one gives the feed's name.
+        /// </summary>
+        internal string ExpandSaveString()
+        {
+            if (string.IsNullOrEmpty(this.saveFilenameExpansionString)) return Feed.Name;
+            return this.saveFilenameExpansionString;
         }
     }
 }
