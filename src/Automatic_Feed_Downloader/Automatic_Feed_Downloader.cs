@@ -18,7 +18,7 @@ namespace Automatic_Feed_Downloader
         private List<FeedInfo> feedList;
         /// <summary>
         /// Only index 0 is ever active, so downloads run one at a time in queue order. The list is
-        /// touched from both the UI thread and background workers.
+        /// touched only on the UI thread.
         /// </summary>
         private List<QueueItem> downloadQueue = new List<QueueItem>();
         private System.Windows.Forms.Timer downloadQueueMonitor = new System.Windows.Forms.Timer();
@@ -77,10 +77,11 @@ namespace Automatic_Feed_Downloader
             {
                 LoadFeedInfo();
                 UpdateFeeds(true);
-                RefreshDownloadQueue();
             };
             updateFeedWorker.RunWorkerCompleted += (e, o) =>
             {
+                // Runs on the UI thread, like every other change to downloadQueue.
+                RefreshDownloadQueue();
                 this.Text = "Automatic Feed Downloader";
             };
             updateFeedWorker.RunWorkerAsync();
@@ -103,6 +104,9 @@ namespace Automatic_Feed_Downloader
                     // Starts the download and marks it Downloading in the same tick, so later
                     // ticks pass over it until the completion handler changes the status.
                     case DownloadStatus.Queued:
+                        // The completion handler marks this item, not whatever index 0 holds by
+                        // then: a refresh may have rebuilt the queue while it was in flight.
+                        QueueItem download = downloadQueue[0];
                         System.Net.WebClient wc = new System.Net.WebClient();
                         wc.DownloadDataCompleted += (o, args) =>
                         {
@@ -124,11 +128,11 @@ namespace Automatic_Feed_Downloader
                                 }
                                 // Reached even when saving failed, so the item is marked Finished
                                 // and read either way and is not retried.
-                                downloadQueue[0].Status = DownloadStatus.Finished;
+                                download.Status = DownloadStatus.Finished;
                                 // Marking it read stops the next RefreshDownloadQueue from
                                 // queueing it again and lowers the feed's unread count used for
                                 // naming.
-                                downloadQueue[0].Item.Unread = false;
+                                download.Item.Unread = false;
                             }
                         };
                         wc.DownloadProgressChanged += (o, args) =>
@@ -190,7 +194,15 @@ namespace Automatic_Feed_Downloader
             {
                 if (fetch)
                 {
-                    feed.Feed.Update();
+                    // One feed that can't be fetched keeps its row and stops none of the others.
+                    try
+                    {
+                        feed.Feed.Update();
+                    }
+                    catch (Exception error)
+                    {
+                        MessageBox.Show("There was an error updating " + feed.Feed.Url.OriginalString + ":\n\n" + error.Message);
+                    }
                 }
                 if (lvFeedList.InvokeRequired) lvFeedList.BeginInvoke((MethodInvoker)delegate
                 {
@@ -202,8 +214,7 @@ namespace Automatic_Feed_Downloader
 
         /// <summary>
         /// Rebuilds the queue from scratch out of all unread items. It also drops the item
-        /// currently downloading, so that item's completion callback may then find a different item
-        /// at index 0.
+        /// currently downloading, which is still unread and so is queued again.
         /// </summary>
         private void RefreshDownloadQueue()
         {
@@ -260,15 +271,17 @@ namespace Automatic_Feed_Downloader
         private void SaveFeedInfo()
         {
             //Save current config info
+            Stream configFile = null;
             try
             {
-                Stream configFile = File.Open(Application.LocalUserAppDataPath + @"\settings.config", FileMode.Create);
+                configFile = File.Open(Application.LocalUserAppDataPath + @"\settings.config", FileMode.Create);
                 XmlSerializer xs = new XmlSerializer(feedList.GetType());
                 xs.Serialize(configFile, feedList);
                 configFile.Close();
             }
             catch (Exception error)
             {
+                if (configFile != null) configFile.Close();
                 MessageBox.Show(error.Message, "There was an error saving the config file...", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -290,11 +303,20 @@ namespace Automatic_Feed_Downloader
                 System.ComponentModel.BackgroundWorker updateFeedWorker = new System.ComponentModel.BackgroundWorker();
                 updateFeedWorker.DoWork += (o, args) =>
                 {
-                    info.Feed.Update();
-                    // Rebuilds the whole queue from the worker thread, not just this feed's items.
-                    RefreshDownloadQueue();
+                    // The feed keeps its row even if it can't be fetched, so the rows stay in
+                    // feedList's order.
+                    try
+                    {
+                        info.Feed.Update();
+                    }
+                    catch (Exception error)
+                    {
+                        MessageBox.Show("There was an error updating " + info.Feed.Url.OriginalString + ":\n\n" + error.Message);
+                    }
                     if (this.lvFeedList.InvokeRequired) lvFeedList.BeginInvoke((MethodInvoker)delegate
                     {
+                        // Rebuilds the whole queue, not just this feed's items, on the UI thread.
+                        RefreshDownloadQueue();
                         this.lvFeedList.Items.Add(new ListViewItem(new string[] { info.Feed.Name, info.Feed.UnreadItemCount.ToString(), info.Feed.Items.Count.ToString(), info.Feed.Url.OriginalString }));
                     });
                 };
@@ -306,7 +328,7 @@ namespace Automatic_Feed_Downloader
             // Relies on the list rows being in the same order as feedList, which UpdateFeeds keeps
             // true.
             FeedInfo info = feedList[lvFeedList.SelectedIndices[0]];
-            SettingsForm settingsForm = new SettingsForm(info.Feed.Url.OriginalString, info.saveDirectory, info.saveAsOriginalFilename);
+            SettingsForm settingsForm = new SettingsForm(info.Feed.Url.OriginalString, info.saveDirectory, info.saveFilesInFeedSubfolder, info.saveAsOriginalFilename);
             if (settingsForm.ShowDialog() == DialogResult.OK)
             {
                 info.Feed.Url = new Uri(settingsForm.tbFeedUrl.Text);
@@ -461,8 +483,8 @@ namespace Automatic_Feed_Downloader
             // Strip out any characters that are invalid for path names, just for cross-platform safety:
             foreach (char invalidChar in Path.GetInvalidPathChars()) safeFilename = safeFilename.Replace(invalidChar, '-');
 
-            //Check for overwrites and prepend the number of downloaded items to the name.
-            if (File.Exists(feedDirectory + safeFilename)) safeFilename = (Feed.Items.Count - Feed.UnreadItemCount).ToString() + safeFilename;
+            //Check for overwrites and prepend the number of downloaded items to the name until it is free.
+            while (File.Exists(feedDirectory + safeFilename)) safeFilename = (Feed.Items.Count - Feed.UnreadItemCount).ToString() + safeFilename;
             return feedDirectory + safeFilename;
         }
 

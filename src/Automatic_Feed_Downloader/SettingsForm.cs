@@ -13,10 +13,11 @@ namespace Automatic_Feed_Downloader
             InitializeComponent();
         }
 
-        public SettingsForm(string feedUrl, string saveDirectory, bool saveAsOriginalFilename) : this()
+        public SettingsForm(string feedUrl, string saveDirectory, bool saveFilesInFeedSubfolder, bool saveAsOriginalFilename) : this()
         {
             tbFeedUrl.Text = feedUrl;
             tbDownloadFolder.Text = saveDirectory;
+            cbFeedSubfolder.Checked = saveFilesInFeedSubfolder;
             cbSaveAsOriginalFilename.Checked = saveAsOriginalFilename;
         }
     }

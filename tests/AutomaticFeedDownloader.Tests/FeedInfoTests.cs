@@ -64,6 +64,9 @@ namespace AutomaticFeedDownloader.Tests
             File.WriteAllText(Path.Combine(folder, "Cast"), "ep1");
 
             Assert.Equal(folder + "\\2Cast", info.GetFullSavePath(info.Feed.Items[2]));
+            // The prefixed name is taken too, as when an old entry has left the feed.
+            File.WriteAllText(Path.Combine(folder, "2Cast"), "ep2");
+            Assert.Equal(folder + "\\22Cast", info.GetFullSavePath(info.Feed.Items[2]));
         }
     }
 }
