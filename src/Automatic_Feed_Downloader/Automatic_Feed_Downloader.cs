@@ -195,20 +195,28 @@ namespace Automatic_Feed_Downloader
                 if (fetch)
                 {
                     // One feed that can't be fetched keeps its row and stops none of the others.
-                    try
-                    {
-                        feed.Feed.Update();
-                    }
-                    catch (Exception error)
-                    {
-                        MessageBox.Show("There was an error updating " + feed.Feed.Url.OriginalString + ":\n\n" + error.Message);
-                    }
+                    FetchFeed(feed);
                 }
                 if (lvFeedList.InvokeRequired) lvFeedList.BeginInvoke((MethodInvoker)delegate
                 {
                     lvFeedList.Items.Add(new ListViewItem(new string[] { feed.Feed.Name, feed.Feed.UnreadItemCount.ToString(), feed.Feed.Items.Count.ToString(), feed.Feed.Url.OriginalString }));
                 });
                 else lvFeedList.Items.Add(new ListViewItem(new string[] { feed.Feed.Name, feed.Feed.UnreadItemCount.ToString(), feed.Feed.Items.Count.ToString(), feed.Feed.Url.OriginalString }));
+            }
+        }
+
+        /// <summary>
+        /// Downloads the feed again; an error is shown to the user instead of thrown.
+        /// </summary>
+        private static void FetchFeed(FeedInfo feed)
+        {
+            try
+            {
+                feed.Feed.Update();
+            }
+            catch (Exception error)
+            {
+                MessageBox.Show("There was an error updating " + feed.Feed.Url.OriginalString + ":\n\n" + error.Message);
             }
         }
 
@@ -305,14 +313,7 @@ namespace Automatic_Feed_Downloader
                 {
                     // The feed keeps its row even if it can't be fetched, so the rows stay in
                     // feedList's order.
-                    try
-                    {
-                        info.Feed.Update();
-                    }
-                    catch (Exception error)
-                    {
-                        MessageBox.Show("There was an error updating " + info.Feed.Url.OriginalString + ":\n\n" + error.Message);
-                    }
+                    FetchFeed(info);
                     if (this.lvFeedList.InvokeRequired) lvFeedList.BeginInvoke((MethodInvoker)delegate
                     {
                         // Rebuilds the whole queue, not just this feed's items, on the UI thread.
