@@ -73,12 +73,12 @@ namespace Automatic_Feed_Downloader
             System.ComponentModel.BackgroundWorker updateFeedWorker = new System.ComponentModel.BackgroundWorker();
             // Startup order matters: feeds must be loaded before they are fetched, and fetched
             // before unread items can be queued.
-            updateFeedWorker.DoWork += (e, o) =>
+            updateFeedWorker.DoWork += (o, args) =>
             {
                 LoadFeedInfo();
                 UpdateFeeds(true);
             };
-            updateFeedWorker.RunWorkerCompleted += (e, o) =>
+            updateFeedWorker.RunWorkerCompleted += (o, args) =>
             {
                 // Runs on the UI thread, like every other change to downloadQueue.
                 RefreshDownloadQueue();
