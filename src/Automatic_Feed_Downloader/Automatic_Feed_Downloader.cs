@@ -433,7 +433,7 @@ namespace Automatic_Feed_Downloader
         /// on a name clash it prefixes the count of downloaded items: 10 items with 3 unread gives
         /// "7ep.mp3".
         /// </summary>
-        internal object GetFullSavePath(AtomItem Item)
+        internal string GetFullSavePath(AtomItem Item)
         {
             string feedDirectory = string.Empty;
             string filename = string.Empty;

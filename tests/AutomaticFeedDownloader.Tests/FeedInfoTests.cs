@@ -43,7 +43,7 @@ namespace AutomaticFeedDownloader.Tests
         {
             FeedInfo info = Feed("My/Cast", true, true);
 
-            string path = (string)info.GetFullSavePath(info.Feed.Items[2]);
+            string path = info.GetFullSavePath(info.Feed.Items[2]);
 
             Assert.Equal(folder + "\\My-Cast\\ep3.mp3", path);
             Assert.True(Directory.Exists(Path.Combine(folder, "My-Cast")));
